@@ -46,9 +46,9 @@ namespace csv_parser {
                     list.Remove(list[0]);
                 }
 
-                for (var k = list.Count - 1; k > lastOccurences; k--) {
+                for (int k = list.Count - 1, end = k - lastOccurences; k >= end; k--) {
                     lastString += list[k] + ",";
-                    list.Remove(list[k]);
+                    list.RemoveAt(k);
                 }
 
                 foreach (var i in list) {
@@ -60,7 +60,8 @@ namespace csv_parser {
                 middleString = middleString.Remove(middleString.LastIndexOf(newInnerSplitSign));
                 lastString = lastString.Remove(lastString.LastIndexOf(','));
 
-                var ar = lastString.Split(splitSign);
+                var ar = lastString.Split(',');
+                lastString = "";
                 for (var k = ar.Length - 1; k >= 0; k--) {
                     lastString += ar[k] + ",";
                 }

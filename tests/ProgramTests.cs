@@ -26,5 +26,23 @@ namespace csv_parser.Tests {
             Assert.Contains("'SplitSign' 'NewInnerSplitSign' 'FirstOccurences' 'LastOccurences' 'FileName'", output);
             Assert.False(File.Exists("converted.csv"));
         }
+
+        [Fact]
+        public void ConvertsCommaFileKeepingFirstAndLastFields() {
+            Run("id,name,street,city,zip\n1,Doe, John,Main St 1,Springfield,12345\n2,Roe,Elm 2,Shelby,99999\n",
+                ",", ";", "1", "2", "input.csv");
+
+            Assert.Equal("id,name;street,city,zip\r\n1,Doe; John;Main St 1,Springfield,12345\r\n2,Roe;Elm 2,Shelby,99999\r\n",
+                File.ReadAllText("converted.csv"));
+        }
+
+        // Trailing fields are taken from the row's end, once each and in their order, even with ';' as
+        // SplitSign, and an empty trailing field is not mistaken for an empty middle one.
+        [Fact]
+        public void TrailingFieldsKeepTheirPlaceOrderAndEmptyFields() {
+            Run("a;x;;y;;z\nb;1;2;3;4\n", ";", "|", "1", "2", "input.csv");
+
+            Assert.Equal("a,x||y,,z\r\nb,1|2,3,4\r\n", File.ReadAllText("converted.csv"));
+        }
     }
 }
