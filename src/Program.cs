@@ -47,7 +47,7 @@ namespace csv_parser {
                 }
 
                 for (int k = list.Count - 1, end = k - lastOccurences; k >= end; k--) {
-                    lastString += list[k] + ",";
+                    lastString += list[k] + splitSign;
                     list.RemoveAt(k);
                 }
 
@@ -58,9 +58,11 @@ namespace csv_parser {
                 // This drops the trailing separator. At least one middle field must remain,
                 // because LastIndexOf returns -1 otherwise and Remove throws.
                 middleString = middleString.Remove(middleString.LastIndexOf(newInnerSplitSign));
-                lastString = lastString.Remove(lastString.LastIndexOf(','));
+                if (lastOccurences >= 0) {
+                    lastString = lastString.Remove(lastString.LastIndexOf(splitSign));
+                }
 
-                var ar = lastString.Split(',');
+                var ar = lastString.Split(splitSign);
                 lastString = "";
                 for (var k = ar.Length - 1; k >= 0; k--) {
                     lastString += ar[k] + ",";
@@ -68,7 +70,7 @@ namespace csv_parser {
 
                 lastString = lastString.Remove(lastString.LastIndexOf(','));
 
-                var convertedLine = firstString + middleString + "," + lastString;
+                var convertedLine = firstString + middleString + (lastOccurences < 0 ? "" : "," + lastString);
 
                 // cnt keeps each output row at the same index as its input line.
                 convertedLines[cnt] = convertedLine;

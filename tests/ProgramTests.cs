@@ -37,12 +37,17 @@ namespace csv_parser.Tests {
         }
 
         // Trailing fields are taken from the row's end, once each and in their order, even with ';' as
-        // SplitSign, and an empty trailing field is not mistaken for an empty middle one.
+        // SplitSign, a ',' inside one stays in place, and an empty trailing field is not mistaken for
+        // an empty middle one. With LastOccurences 0 the row ends with its joined middle.
         [Fact]
         public void TrailingFieldsKeepTheirPlaceOrderAndEmptyFields() {
-            Run("a;x;;y;;z\nb;1;2;3;4\n", ";", "|", "1", "2", "input.csv");
+            Run("a;x;;y;;z\nb;1;2;3;4\nc;d;e;1,5\n", ";", "|", "1", "2", "input.csv");
 
-            Assert.Equal("a,x||y,,z\r\nb,1|2,3,4\r\n", File.ReadAllText("converted.csv"));
+            Assert.Equal("a,x||y,,z\r\nb,1|2,3,4\r\nc,d,e,1,5\r\n", File.ReadAllText("converted.csv"));
+
+            Run("a;b;c\n", ";", "|", "1", "0", "input.csv");
+
+            Assert.Equal("a,b|c\r\n", File.ReadAllText("converted.csv"));
         }
     }
 }
