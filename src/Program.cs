@@ -31,8 +31,8 @@ namespace csv_parser {
 
                 // With splitSign ';', the line "a;b;c" gives the fields a, b and c. Empty fields
                 // are kept.
-                foreach (var i in line.Split(splitSign)) {
-                    list.Add(i);
+                foreach (var field in line.Split(splitSign)) {
+                    list.Add(field);
                 }
 
                 var firstString = "";
@@ -51,8 +51,8 @@ namespace csv_parser {
                     list.RemoveAt(k);
                 }
 
-                foreach (var i in list) {
-                    middleString += i + newInnerSplitSign;
+                foreach (var field in list) {
+                    middleString += field + newInnerSplitSign;
                 }
 
                 // This drops the trailing separator. At least one middle field must remain,
@@ -62,10 +62,10 @@ namespace csv_parser {
                     lastString = lastString.Remove(lastString.LastIndexOf(splitSign));
                 }
 
-                var ar = lastString.Split(splitSign);
+                var lastFields = lastString.Split(splitSign);
                 lastString = "";
-                for (var k = ar.Length - 1; k >= 0; k--) {
-                    lastString += ar[k] + ",";
+                for (var k = lastFields.Length - 1; k >= 0; k--) {
+                    lastString += lastFields[k] + ",";
                 }
 
                 lastString = lastString.Remove(lastString.LastIndexOf(','));
