@@ -93,7 +93,6 @@ namespace csv_parser {
             // Flush comes before Dispose so buffered rows reach the file.
             w.Flush();
             w.Dispose();
-            w = null;
         }
     }
 }
